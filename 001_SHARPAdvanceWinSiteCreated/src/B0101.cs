@@ -495,13 +495,13 @@ namespace SHARP.Advance.Win.SiteCreated
 
                         if (!CancelFlag)
                         {
-                            // プログレスバー値算出
-                            int progress = CompleteNumber * 100 / (taskList.Count - 1);
-                            if (progress > 100)
-                                progress = 100;
-
                             try
                             {
+                                // プログレスバー値算出
+                                int progress = CompleteNumber * 100 / (taskList.Count - 1);
+                                if (progress > 100)
+                                    progress = 100;
+
                                 // プログレスバーに反映する
                                 lock (controlLock)
                                 {
@@ -523,7 +523,7 @@ namespace SHARP.Advance.Win.SiteCreated
                 else
                 {
                     // スレッド制限数判定(スレッドの起動は停止するが、プログレス更新処理は止まらない)
-                    while (threadNumber >= LIMIT_THREAD_NUMBER)
+                    while (threadNumber >= LIMIT_THREAD_NUMBER && !CancelFlag)
                     {
                         Thread.Sleep(TIME_SEELP);
                     }
@@ -1528,6 +1528,7 @@ namespace SHARP.Advance.Win.SiteCreated
                     log.Debug(e.ToString());
 
                     // エラーダイアログ表示処理
+                    TaskErrorFlg = true;
                     control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
 
                     throw new AdvanceException("パーツマスタデータ補正処理の補正中にエラーが発生しました。", e);
@@ -1564,6 +1565,7 @@ namespace SHARP.Advance.Win.SiteCreated
                         log.Debug(e.ToString());
 
                         // エラーダイアログ表示処理
+                        TaskErrorFlg = true;
                         control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
 
                         throw new AdvanceException("パーツマスタデータ補正処理の補正中のファイル出力中にエラーが発生しました。", e);

@@ -7,7 +7,6 @@ using System.Text;
 using System.Collections.Generic;
 
 using SHARP.Advance.Win.Common;
-using HelpIcon;
 #endregion
 
 namespace SHARP.Advance.Win.UserInterface

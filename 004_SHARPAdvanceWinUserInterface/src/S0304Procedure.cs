@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb; 
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 
 using SHARP.Advance.Win.Common;
