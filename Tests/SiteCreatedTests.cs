@@ -41,7 +41,7 @@ namespace Tests
         }
 
         #region helpers
-        /// <summary>Starts B0101 as Program.Main does and waits for its last result message.</summary>
+        /// <summary>Starts B0101 as Program.Main does and waits for its last result message (or for the form to close).</summary>
         private string Run(string mode, string uploadMode, Action<Form> whileRunning = null)
         {
             B0101 b0101 = new B0101(sys.Replace(Path.DirectorySeparatorChar, '\\') + "\\", SITE_ID, mode);
@@ -54,7 +54,7 @@ namespace Tests
                 {
                     whileRunning(form);
                 }
-                Pump(() => result.Text != "", 30000);
+                Pump(() => result.Text != "" || form.IsDisposed, 30000);
                 // Both the monitor thread and the last job's callback report the result.
                 Pump(() => false, 1000);
                 return result.Text;
@@ -201,19 +201,36 @@ namespace Tests
         }
 
         [Fact]
-        public void CancelKillsTheRunningJobAndStartsNoOther()
+        public void PreviewWithNothingToDoShowsSuccess()
+        {
+            SetFlags("P", 0, 0);
+            Directory.CreateDirectory(SitePath("tmp"));
+
+            Assert.Equal(SUCCESS, Run("P", ""));
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(0)]
+        public void CancelKillsTheRunningJobStartsNoOtherAndClosesTheWindow(int jobAfter)
         {
             AddPreviewJob("sleep 3; open(my $f, '>', \"$ARGV[0]done\"); exit 100;");
+            SetFlags("P", jobAfter, 0);
+            Form shown = null;
 
-            Run("P", "", form =>
+            Assert.Equal("", Run("P", "", form =>
             {
+                shown = form;
                 Pump(() => false, 1000);
                 ((Button)form.Controls["btnCancel"]).PerformClick();
-            });
+            }));
+            Assert.True(shown.IsDisposed);
             Thread.Sleep(3000);
 
             Assert.False(File.Exists(Path.Combine(sys, "done")));
             Assert.False(File.Exists(SitePath("tmp/www/index.html")));
+            Assert.True(Directory.Exists(SitePath("tmp")));
+            Assert.Equal(1L, db.Scalar("SELECT SUM(EXEC_FLG) FROM DT_UNITING_JOB_SCHEDULE WHERE TASK_ID = 'T00'"));
         }
 
         [Fact]

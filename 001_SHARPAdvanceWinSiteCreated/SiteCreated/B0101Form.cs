@@ -57,15 +57,16 @@ namespace SHARP.Advance.Win.SiteCreated
             this.MaximizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "サイト生成";
-            this.Load += new EventHandler(this.B0101Form_Load);
+            this.Shown += new EventHandler(this.B0101Form_Shown);
         }
         #endregion
 
         #region イベント
         /// <summary>
-        /// Form_Load：ジョブを読み込み、生成を開始する
+        /// Form_Shown：ジョブを読み込み、生成を開始する
+        /// （画面の表示後に開始し、ジョブがない場合も進行と結果を画面に反映する）
         /// </summary>
-        private void B0101Form_Load(object sender, EventArgs e)
+        private void B0101Form_Shown(object sender, EventArgs e)
         {
             b0101.UploadMode = uploadMode;
             b0101.SetCallbackControl(this);
@@ -94,13 +95,20 @@ namespace SHARP.Advance.Win.SiteCreated
         }
 
         /// <summary>
-        /// 結果を表示する。成功時（キャンセル時を除く）は生成物を退避し、実行フラグを下ろす
+        /// 結果を表示する。成功時は生成物を退避し、実行フラグを下ろす
+        /// キャンセル時はジョブのキル後に届くため、結果を表示せずに画面を閉じる
         /// </summary>
         private void SetResultMessage(string message)
         {
+            if (b0101.CancelFlag)
+            {
+                this.Close();
+                return;
+            }
+
             lblResult.Text = message;
 
-            if (message == B0101.UNITING_RESULT_MESSAG_SUCCESS && !b0101.CancelFlag)
+            if (message == B0101.UNITING_RESULT_MESSAG_SUCCESS)
             {
                 b0101.MoveTmpServer();
                 b0101.EndingJobExec(false);

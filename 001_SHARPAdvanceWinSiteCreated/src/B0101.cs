@@ -487,9 +487,10 @@ namespace SHARP.Advance.Win.SiteCreated
                 // 最後のジョブの終了を待つ
                 if (Pc >= taskList.Count)
                 {
-                    // Once every job has been started, this only waits for completions while still
-                    // updating progress.
-                    while (CompleteNumber < taskList.Count)
+                    // Once every job has been started, this waits for completions while still
+                    // updating progress. A cancel ends the wait, and the check at the top of the
+                    // outer loop kills the running jobs.
+                    while (CompleteNumber < taskList.Count && !CancelFlag)
                     {
                         Thread.Sleep(TIME_SEELP);
 
@@ -516,8 +517,9 @@ namespace SHARP.Advance.Win.SiteCreated
                         }
                     }
 
-                    // 終了処理
-                    break;
+                    // 終了処理（キャンセル時は先頭の終了条件でジョブをキルする）
+                    if (!CancelFlag)
+                        break;
 
                 }
                 else

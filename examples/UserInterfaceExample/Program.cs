@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using SHARP.Advance.Win.Common;
 using SHARP.Advance.Win.UserInterface;
@@ -16,7 +17,8 @@ namespace SHARP.Advance.Win.Example
         [STAThread]
         static void Main(string[] args)
         {
-            AdvanceDataAcccessUtil.DataSource = args[0];
+            // コマンドラインのパスは現在のフォルダを基準とする
+            AdvanceDataAcccessUtil.DataSource = Path.GetFullPath(args[0]);
             AdvanceProperties.SiteId = int.Parse(args[1]);
 
             // 配送種別
