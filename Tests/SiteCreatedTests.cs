@@ -191,6 +191,7 @@ namespace Tests
         [InlineData("print 'out'; exit 100;")]
         [InlineData("print STDERR 'err'; exit 100;")]
         [InlineData("exit 1;")]
+        [InlineData("print STDERR 'err' x 100000; exit 100;")]
         public void AFailingJobStopsTheRest(string perl)
         {
             AddPreviewJob(perl);
@@ -210,18 +211,21 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(1)]
-        [InlineData(0)]
-        public void CancelKillsTheRunningJobStartsNoOtherAndClosesTheWindow(int jobAfter)
+        [InlineData("sleep 3; open(my $f, '>', \"$ARGV[0]done\"); exit 100;", 1)]
+        [InlineData("sleep 3; open(my $f, '>', \"$ARGV[0]done\"); exit 100;", 0)]
+        // The job fails while the window is busy, and キャンセル is pressed before the failure is shown.
+        [InlineData("sleep 1; exit 1;", 0)]
+        public void CancelKillsTheRunningJobStartsNoOtherAndClosesTheWindow(string perl, int jobAfter)
         {
-            AddPreviewJob("sleep 3; open(my $f, '>', \"$ARGV[0]done\"); exit 100;");
+            AddPreviewJob(perl);
             SetFlags("P", jobAfter, 0);
             Form shown = null;
 
             Assert.Equal("", Run("P", "", form =>
             {
                 shown = form;
-                Pump(() => false, 1000);
+                Pump(() => false, 300);
+                Thread.Sleep(1700);
                 ((Button)form.Controls["btnCancel"]).PerformClick();
             }));
             Assert.True(shown.IsDisposed);
@@ -231,6 +235,26 @@ namespace Tests
             Assert.False(File.Exists(SitePath("tmp/www/index.html")));
             Assert.True(Directory.Exists(SitePath("tmp")));
             Assert.Equal(1L, db.Scalar("SELECT SUM(EXEC_FLG) FROM DT_UNITING_JOB_SCHEDULE WHERE TASK_ID = 'T00'"));
+        }
+
+        [Fact]
+        public void CancelAfterPublishingLeavesPartsDataAsItWas()
+        {
+            File.WriteAllText(Path.Combine(sys, "script", "test.pl"), "sleep 3; exit 100;");
+            db.Execute("INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES ('T03', 'script\\', 'test.pl', 3)");
+            db.Execute("INSERT INTO DT_UNITING_JOB_SCHEDULE VALUES (?, 'R', 'T03', 1)", SITE_ID);
+            string partsData = "P1\t10\t\t\t\n";
+            WriteFile("server_tmp/www/cgi-bin/parts_data.cgi", partsData);
+
+            // Without the server's version every job runs: the page, the publishing and then the slow one.
+            Assert.Equal("", Run("R", "UPDATE_OVERWRIT", form =>
+            {
+                Pump(() => File.Exists(SitePath("server/www/cgi-bin/parts_data.cgi")), 10000);
+                Pump(() => false, 500);
+                ((Button)form.Controls["btnCancel"]).PerformClick();
+            }));
+
+            Assert.Equal(partsData, File.ReadAllText(SitePath("server/www/cgi-bin/parts_data.cgi"), Encoding.GetEncoding(932)));
         }
 
         [Fact]

@@ -499,7 +499,7 @@ namespace SHARP.Advance.Win.SiteCreated
                             try
                             {
                                 // プログレスバー値算出
-                                int progress = CompleteNumber * 100 / (taskList.Count - 1);
+                                int progress = CompleteNumber * 100 / taskList.Count;
                                 if (progress > 100)
                                     progress = 100;
 
@@ -564,7 +564,7 @@ namespace SHARP.Advance.Win.SiteCreated
                         try
                         {
 
-                            int progress = CompleteNumber * 100 / (taskList.Count - 1);
+                            int progress = CompleteNumber * 100 / taskList.Count;
                             if (progress > 100)					// 工程の最大は100%
                                 progress = 100;
 
@@ -601,7 +601,7 @@ namespace SHARP.Advance.Win.SiteCreated
                         // プログレスバー値算出
                         try
                         {
-                            int progress = CompleteNumber * 100 / (taskList.Count - 1);
+                            int progress = CompleteNumber * 100 / taskList.Count;
                             if (progress > 100)					// 工程の最大は100%
                                 progress = 100;
 
@@ -646,42 +646,46 @@ namespace SHARP.Advance.Win.SiteCreated
             //
             // 結果表示
             //
-            try
+            // 最後のジョブのコールバックの結果表示と排他にし、補正を同時に行わない
+            lock (controlLock)
             {
-                // 結合エラーが発生した場合
-                if (TaskErrorFlg)
+                try
                 {
-                    lock (controlLock)
+                    // 結合エラーが発生した場合、またはキャンセルされた場合（補正はせず、成功としない）
+                    if (TaskErrorFlg || CancelFlag)
                     {
-                        if (control.InvokeRequired)
+                        lock (controlLock)
                         {
-                            control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
+                            if (control.InvokeRequired)
+                            {
+                                control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
+                            }
                         }
                     }
-                }
-                // 結合結果補正
-                else
-                {
-                    // 補正処理は１回実施する
-                    if (!isCorrection)
+                    // 結合結果補正
+                    else
                     {
-                        if (Correction())
+                        // 補正処理は１回実施する
+                        if (!isCorrection)
                         {
-                            isCorrection = true;
+                            if (Correction())
+                            {
+                                isCorrection = true;
+                            }
                         }
-                    }
 
-                    lock (controlLock)
-                    {
-                        if (control.InvokeRequired)
+                        lock (controlLock)
                         {
-                            control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_SUCCESS });
+                            if (control.InvokeRequired)
+                            {
+                                control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_SUCCESS });
+                            }
                         }
                     }
                 }
-            }
-            catch (Exception e)
-            {
+                catch (Exception e)
+                {
+                }
             }
 
         }
@@ -714,7 +718,8 @@ namespace SHARP.Advance.Win.SiteCreated
                     // A finished job counts as failed in this order: any standard output, then any
                     // standard error, then an exit code other than 100. Exit code 100 is the only
                     // success value.
-                    lock (this)
+                    // 画面の更新を待つ間も、画面側のキャンセル（このオブジェクトのロック）を妨げないようにする
+                    lock (controlLock)
                     {
                         // ジョブが標準出力に出力した場合は全てのタスクを強制終了して処理を終了する
                         if (taskList[i].StdoutString != "")
@@ -839,41 +844,46 @@ namespace SHARP.Advance.Win.SiteCreated
             {
                 if (Pc >= taskList.Count)
                 {
-                    try
+                    // 監視スレッドの結果表示と排他にし、補正を同時に行わない
+                    lock (controlLock)
                     {
-
-                        if (TaskErrorFlg)
+                        try
                         {
-                            lock (controlLock)
+
+                            // キャンセルされた場合も補正はせず、成功としない
+                            if (TaskErrorFlg || CancelFlag)
                             {
-                                if (control.InvokeRequired)
+                                lock (controlLock)
                                 {
-                                    control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
+                                    if (control.InvokeRequired)
+                                    {
+                                        control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_FAILURE });
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // 補正処理は１回実施する
+                                if (!isCorrection)
+                                {
+                                    if (Correction())
+                                    {
+                                        isCorrection = true;
+                                    }
+                                }
+
+                                lock (controlLock)
+                                {
+                                    if (control.InvokeRequired)
+                                    {
+                                        control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_SUCCESS });
+                                    }
                                 }
                             }
                         }
-                        else
+                        catch (Exception e)
                         {
-                            // 補正処理は１回実施する
-                            if (!isCorrection)
-                            {
-                                if (Correction())
-                                {
-                                    isCorrection = true;
-                                }
-                            }
-
-                            lock (controlLock)
-                            {
-                                if (control.InvokeRequired)
-                                {
-                                    control.Invoke(resultMessag, new object[] { UNITING_RESULT_MESSAG_SUCCESS });
-                                }
-                            }
                         }
-                    }
-                    catch (Exception e)
-                    {
                     }
                 }
 

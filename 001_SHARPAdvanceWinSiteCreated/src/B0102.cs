@@ -210,15 +210,16 @@ namespace SHARP.Advance.Win.SiteCreated
 			// プロセスを起動する
 			process = System.Diagnostics.Process.Start(psi);
 
-			// Stdout is fully read before stderr; if the script fills the stderr pipe buffer
-			// first, both processes block.
+			// 標準エラーは標準出力と並行して読み込む（スクリプトが標準エラーのパイプを満たしても
+			// 双方のプロセスが待ち合わせにならないようにする）
+			System.Threading.Tasks.Task<string> stderrRead = process.StandardError.ReadToEndAsync();
 			this.StdoutString = process.StandardOutput.ReadToEnd();
 
 			try
 			{
 				// Only the stderr read, the wait and the exit-code read are guarded; a failure
 				// here sets ExitCode to -1 and stores the stack trace in place of stderr text.
-				this.StderrString = process.StandardError.ReadToEnd();
+				this.StderrString = stderrRead.Result;
 
 				// プロセスが終了するまで待機する
 				process.WaitForExit();
@@ -247,13 +248,17 @@ namespace SHARP.Advance.Win.SiteCreated
         /// </summary>
         public void kill()
 		{
-			// After Run finishes, process still refers to the disposed object, so calling kill
-			// then can throw.
+			// プロセスの後始末（Close・Dispose）は出力を読み込んでいるRunで行う
+			// Runの終了間際で既にプロセスが終了・破棄されている場合は何もしない
 			if(process != null)
 			{
-				process.Kill();
-				process.Close();
-				process.Dispose();
+				try
+				{
+					process.Kill();
+				}
+				catch (InvalidOperationException)
+				{
+				}
 			}
         }
         #endregion
