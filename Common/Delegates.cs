@@ -16,9 +16,4 @@ namespace SHARP.Advance.Win.Common
     /// ジョブ起動 デリゲート
     /// </summary>
     public delegate void TaskRun();
-
-    /// <summary>
-    /// ジョブキル デリゲート
-    /// </summary>
-    public delegate void TaskKill();
 }

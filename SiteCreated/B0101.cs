@@ -933,8 +933,7 @@ namespace SHARP.Advance.Win.SiteCreated
                 // Only jobs still marked as running are killed.
                 if (taskList[i].FlgRun == true)
                 {
-                    TaskKill taskKill = new TaskKill(taskList[i].kill);
-                    taskKill.Invoke();
+                    taskList[i].kill();
                 }
             }
         }

@@ -750,7 +750,7 @@ namespace SHARP.Advance.Win.UserInterface
 
             // The affected row count is not checked. Deleting an item that does not exist still
             // returns true.
-            int row = dac.Update(cm);
+            dac.Update(cm);
 
             return true;
         }
@@ -782,7 +782,7 @@ namespace SHARP.Advance.Win.UserInterface
 
             // The affected row count is not checked here either. This method returns true whether
             // zero rows or several were removed.
-            int row = dac.Update(cm);
+            dac.Update(cm);
 
             return true;
         }

@@ -333,20 +333,20 @@ namespace SHARP.Advance.Win.UserInterface
 			// second argument to ConvDecimal. Condition N and fee N form a pair, and both sides of
 			// a pair go through the same rule. If the argument is changed for one tier, change it
 			// for the whole set so the pairs stay comparable.
-			this.commissionCond1 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND1], (decimal)-1);
-			this.commission1 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_1], (decimal)-1);
-			this.commissionCond2 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND2], (decimal)-1);
-			this.commission2 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_2], (decimal)-1);
-			this.commissionCond3 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND3], (decimal)-1);
-			this.commission3 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_3], (decimal)-1);
-			this.commissionCond4 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND4], (decimal)-1);
-			this.commission4 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_4], (decimal)-1);
-			this.commissionCond5 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND5], (decimal)-1);
-			this.commission5 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_5], (decimal)-1);
-			this.commissionCond6 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND6], (decimal)-1);
-			this.commission6 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_6], (decimal)-1);
-			this.commissionCond7 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND7], (decimal)-1);
-			this.commission7 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_7], (decimal)-1);
+			this.commissionCond1 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND1], -1);
+			this.commission1 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_1], -1);
+			this.commissionCond2 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND2], -1);
+			this.commission2 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_2], -1);
+			this.commissionCond3 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND3], -1);
+			this.commission3 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_3], -1);
+			this.commissionCond4 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND4], -1);
+			this.commission4 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_4], -1);
+			this.commissionCond5 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND5], -1);
+			this.commission5 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_5], -1);
+			this.commissionCond6 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND6], -1);
+			this.commission6 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_6], -1);
+			this.commissionCond7 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_COND7], -1);
+			this.commission7 = AdvanceUtil.ConvDecimal(row[COLUMN_COMMISSION_7], -1);
 			// Administrator free-input flag, read with an explicit false second argument like
 			// Disp.
 			this.arbitraryFlg = AdvanceUtil.ConvBoolean(row[COLUMN_ARBITRARY_FLG], false);
@@ -821,18 +821,18 @@ namespace SHARP.Advance.Win.UserInterface
 			// The three discount tiers and three free-shipping tiers pass -1 as the second
 			// argument to ConvDecimal, the same as the payment commission tiers. Condition N and
 			// rate or amount N form a pair, so change them together to keep the pairs consistent.
-			this.discountSettingCond1 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND1], (decimal)-1);
-			this.discountSettingRate1 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE1], (decimal)-1);
-			this.discountSettingCond2 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND2], (decimal)-1);
-			this.discountSettingRate2 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE2], (decimal)-1);
-			this.discountSettingCond3 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND3], (decimal)-1);
-			this.discountSettingRate3 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE3], (decimal)-1);
-			this.cashDeliSetCondition1 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION1], (decimal)-1);
-			this.cashDeliSetAmount1 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT1], (decimal)-1);
-			this.cashDeliSetCondition2 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION2], (decimal)-1);
-			this.cashDeliSetAmount2 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT2], (decimal)-1);
-			this.cashDeliSetCondition3 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION3], (decimal)-1);
-			this.cashDeliSetAmount3 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT3], (decimal)-1);
+			this.discountSettingCond1 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND1], -1);
+			this.discountSettingRate1 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE1], -1);
+			this.discountSettingCond2 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND2], -1);
+			this.discountSettingRate2 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE2], -1);
+			this.discountSettingCond3 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_COND3], -1);
+			this.discountSettingRate3 = AdvanceUtil.ConvDecimal(row[COLUMN_DISCOUNT_SETTING_RATE3], -1);
+			this.cashDeliSetCondition1 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION1], -1);
+			this.cashDeliSetAmount1 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT1], -1);
+			this.cashDeliSetCondition2 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION2], -1);
+			this.cashDeliSetAmount2 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT2], -1);
+			this.cashDeliSetCondition3 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_CONDITION3], -1);
+			this.cashDeliSetAmount3 = AdvanceUtil.ConvDecimal(row[COLUMN_CASH_DELI_SET_AMOUNT3], -1);
 			// New-arrival display is read as an int, matching its OleDbType.Integer column type,
 			// not as a bool like the other display switches.
 			this.newArrivedIconDisp = AdvanceUtil.ConvInt(row[COLUMN_NEW_ARRIVED_ICON_DISP]);

@@ -80,9 +80,7 @@ namespace  SHARP.Advance.Win.SiteCreated.DAO {
             // that was just added.
             _oCmd.Parameters.Add(COLUMN_ORDER_ID, TYPE_ORDER_ID).Value = order_id;
 
-            DataSet _resultDs = access.Search(_oCmd);
-
-            return _resultDs;
+            return access.Search(_oCmd);
         }
         #endregion
     }
